@@ -9,6 +9,7 @@ using IS.DaldeNia.DAL.Common;
 using IS.DaldeNia.Core.Data;
 using IS.DaldeNia.Platform.Common;
 using System.Data.Entity;
+using Consts = IS.DaldeNia.Platform.Core.Data.Consts;
 
 namespace IS.DaldeNia.DAL.Operation
 {

@@ -126,9 +126,9 @@ namespace IS.DaldeNia.DAL.Operation
         public int GetBlankNumberById(long id)
         {
             // Ranges are inclusive, so a block 5 to 14 counts 10 forms; with no blocks SUM yields
-            // NULL.
+            // NULL, which gives 0.
             return
-              _unitOfWork.ExecuteQuery<int>("Select SUM(EndNumber-StartNumber+1) from TradingSpecialDocumentBlockSet where TradingOrganizationIssueWaybill_Id = {0}", id).FirstOrDefault();
+              _unitOfWork.ExecuteQuery<int?>("Select SUM(EndNumber-StartNumber+1) from TradingSpecialDocumentBlockSet where TradingOrganizationIssueWaybill_Id = {0}", id).FirstOrDefault().GetValueOrDefault();
         }
 
         public string GetBlanksById(long id)

@@ -1,0 +1,30 @@
+using System;
+
+namespace IS.DaldeNia.Core.Data
+{
+    /// <summary>
+    /// Operation, as the register shows it
+    /// </summary>
+    public class OperationView
+    {
+        /// <summary>
+        /// Date of the operation
+        /// </summary>
+        public DateTime OperationDate { get; set; }
+
+        /// <summary>
+        /// Operation type
+        /// </summary>
+        public string OperationTypeName { get; set; }
+
+        /// <summary>
+        /// Charged
+        /// </summary>
+        public decimal? Price { get; set; }
+
+        /// <summary>
+        /// Paid
+        /// </summary>
+        public decimal? Paid { get; set; }
+    }
+}

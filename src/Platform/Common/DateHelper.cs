@@ -1,0 +1,42 @@
+using System;
+
+namespace IS.DaldeNia.Platform.Common
+{
+    /// <summary>
+    /// Day bounds of dates
+    /// </summary>
+    public static class DateHelper
+    {
+        /// <summary>
+        /// Midnight at the start of the day
+        /// </summary>
+        public static DateTime StartOfDay(this DateTime date)
+        {
+            return date.Date;
+        }
+
+        /// <summary>
+        /// Last instant of the day
+        /// </summary>
+        public static DateTime EndOfDay(this DateTime date)
+        {
+            return date.Date.AddDays(1).AddTicks(-1);
+        }
+
+        /// <summary>
+        /// Midnight at the start of the day; null stays null
+        /// </summary>
+        public static DateTime? StartOfDay(this DateTime? date)
+        {
+            return date.HasValue ? date.Value.StartOfDay() : (DateTime?)null;
+        }
+
+        /// <summary>
+        /// Last instant of the day; null stays null
+        /// </summary>
+        public static DateTime? EndOfDay(this DateTime? date)
+        {
+            return date.HasValue ? date.Value.EndOfDay() : (DateTime?)null;
+        }
+    }
+}

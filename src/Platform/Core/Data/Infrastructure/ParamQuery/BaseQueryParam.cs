@@ -1,0 +1,9 @@
+namespace IS.DaldeNia.Platform.Core.Data.Infrastructure.ParamQuery
+{
+    /// <summary>
+    /// Parameters of a register query
+    /// </summary>
+    public class BaseQueryParam
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace IS.DaldeNia.Platform.Core.Data
+{
+    /// <summary>
+    /// Deregistration of a machine received from USMT, as the register shows it
+    /// </summary>
+    public class USMTCarDeregistrationOperationView
+    {
+        /// <summary>
+        /// Identifier
+        /// </summary>
+        public long Id { get; set; }
+
+        /// <summary>
+        /// Creation date
+        /// </summary>
+        public DateTime? CreatedOn { get; set; }
+    }
+}

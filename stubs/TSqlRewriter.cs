@@ -1,0 +1,52 @@
+// Stands in for SQL Server: rewrites the T-SQL idioms of the library's SQL that SQLite lacks.
+using System.Data.Common;
+using System.Data.Entity.Infrastructure.Interception;
+using System.Text.RegularExpressions;
+
+namespace SqlServerStandIn
+{
+    /// <summary>
+    /// Rewrites ISNULL( to IFNULL( and TOP (n) to a trailing LIMIT n before a command runs.
+    /// </summary>
+    public class TSqlRewriter : IDbCommandInterceptor
+    {
+        private static readonly Regex IsNull = new Regex(@"\bISNULL\(", RegexOptions.IgnoreCase);
+        private static readonly Regex Top = new Regex(@"\bTOP\s*\(\s*(\d+)\s*\)", RegexOptions.IgnoreCase);
+
+        private static void Rewrite(DbCommand command)
+        {
+            var sql = IsNull.Replace(command.CommandText, "IFNULL(");
+            var top = Top.Match(sql);
+            if (top.Success)
+                sql = Top.Replace(sql, string.Empty, 1) + " LIMIT " + top.Groups[1].Value;
+            command.CommandText = sql;
+        }
+
+        public void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
+        {
+            Rewrite(command);
+        }
+
+        public void ReaderExecuting(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
+        {
+            Rewrite(command);
+        }
+
+        public void ScalarExecuting(DbCommand command, DbCommandInterceptionContext<object> interceptionContext)
+        {
+            Rewrite(command);
+        }
+
+        public void NonQueryExecuted(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
+        {
+        }
+
+        public void ReaderExecuted(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
+        {
+        }
+
+        public void ScalarExecuted(DbCommand command, DbCommandInterceptionContext<object> interceptionContext)
+        {
+        }
+    }
+}
