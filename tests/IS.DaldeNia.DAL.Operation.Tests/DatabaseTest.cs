@@ -60,7 +60,7 @@ namespace IS.DaldeNia.DAL.Operation.Tests
             operation.OperationType = OperationType;
             operation.OperationDate = date;
             operation.Person = person;
-            operation.PaidAction.Add(new PaidAction { Price = price, Paid = paid });
+            operation.PaidAction.Add(new PaidAction { Price = price, Paid = paid, InternalPaidActionType = new PaidActionType() });
             return Save(operation);
         }
 
