@@ -8,7 +8,7 @@ namespace SqlServerStandIn
     /// <summary>
     /// Rewrites ISNULL( to IFNULL( and TOP (n) to a trailing LIMIT n before a command runs.
     /// </summary>
-    public class TSqlRewriter : IDbCommandInterceptor
+    public class TSqlRewriter : DbCommandInterceptor
     {
         private static readonly Regex IsNull = new Regex(@"\bISNULL\(", RegexOptions.IgnoreCase);
         private static readonly Regex Top = new Regex(@"\bTOP\s*\(\s*(\d+)\s*\)", RegexOptions.IgnoreCase);
@@ -22,31 +22,19 @@ namespace SqlServerStandIn
             command.CommandText = sql;
         }
 
-        public void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
+        public override void NonQueryExecuting(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
         {
             Rewrite(command);
         }
 
-        public void ReaderExecuting(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
+        public override void ReaderExecuting(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
         {
             Rewrite(command);
         }
 
-        public void ScalarExecuting(DbCommand command, DbCommandInterceptionContext<object> interceptionContext)
+        public override void ScalarExecuting(DbCommand command, DbCommandInterceptionContext<object> interceptionContext)
         {
             Rewrite(command);
-        }
-
-        public void NonQueryExecuted(DbCommand command, DbCommandInterceptionContext<int> interceptionContext)
-        {
-        }
-
-        public void ReaderExecuted(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
-        {
-        }
-
-        public void ScalarExecuted(DbCommand command, DbCommandInterceptionContext<object> interceptionContext)
-        {
         }
     }
 }
