@@ -21,147 +21,147 @@ namespace IS.DaldeNia.Core.Data.Domain.WorkOnLine.Views
         public string InspectorateName { get; set; }
 
         /// <summary>
-        /// RaidCount
+        /// Raids
         /// </summary>
         public decimal? RaidCount { get; set; }
 
         /// <summary>
-        /// JointlyWithGibddCount
+        /// Raids held jointly with the traffic police
         /// </summary>
         public decimal? JointlyWithGibddCount { get; set; }
 
         /// <summary>
-        /// WithOtherInspectorCount
+        /// Raids held with other inspectors
         /// </summary>
         public decimal? WithOtherInspectorCount { get; set; }
 
         /// <summary>
-        /// SupernumeraryCount
+        /// Raids with supernumerary inspectors
         /// </summary>
         public decimal? SupernumeraryCount { get; set; }
 
         /// <summary>
-        /// JointlyWithSmiCount
+        /// Raids held jointly with the media
         /// </summary>
         public decimal? JointlyWithSmiCount { get; set; }
 
         /// <summary>
-        /// TotalPersonCount
+        /// Persons checked
         /// </summary>
         public decimal? TotalPersonCount { get; set; }
 
         /// <summary>
-        /// WorkOnLineCount
+        /// Records of work on line
         /// </summary>
         public decimal? WorkOnLineCount { get; set; }
 
         /// <summary>
-        /// PrescriptionsCount
+        /// Prescriptions
         /// </summary>
         public decimal? PrescriptionsCount { get; set; }
 
         /// <summary>
-        /// ViolationCount
+        /// Violations
         /// </summary>
         public decimal? ViolationCount { get; set; }
 
         /// <summary>
-        /// ViolationPersonCount
+        /// Violators
         /// </summary>
         public decimal? ViolationPersonCount { get; set; }
 
         /// <summary>
-        /// ViolationDolPersonCount
+        /// Violators who are officials
         /// </summary>
         public decimal? ViolationDolPersonCount { get; set; }
 
         /// <summary>
-        /// ViolationJurPersonCount
+        /// Violators who are legal persons
         /// </summary>
         public decimal? ViolationJurPersonCount { get; set; }
 
         /// <summary>
-        /// ViolationPhpPersonCount
+        /// Violators who are natural persons
         /// </summary>
         public decimal? ViolationPhpPersonCount { get; set; }
 
         /// <summary>
-        /// FineCount
+        /// Fines
         /// </summary>
         public decimal? FineCount { get; set; }
 
         /// <summary>
-        /// WarningCount
+        /// Warnings
         /// </summary>
         public decimal? WarningCount { get; set; }
 
         /// <summary>
-        /// FineSumTotal
+        /// Sum of the fines
         /// </summary>
         public decimal? FineSumTotal { get; set; }
 
         /// <summary>
-        /// StealingCount
+        /// Stolen machines found
         /// </summary>
         public decimal? StealingCount { get; set; }
 
         /// <summary>
-        /// RegisteredCount
+        /// Machines registered
         /// </summary>
         public decimal? RegisteredCount { get; set; }
 
         /// <summary>
-        /// TrafficSafetyCount
+        /// Violations of traffic safety
         /// </summary>
         public decimal? TrafficSafetyCount { get; set; }
 
         /// <summary>
-        /// AccidentPreventionCount
+        /// Violations of accident prevention
         /// </summary>
         public decimal? AccidentPreventionCount { get; set; }
 
         /// <summary>
-        /// EnvironmentalProtectionCount
+        /// Violations of environmental protection
         /// </summary>
         public decimal? EnvironmentalProtectionCount { get; set; }
 
         /// <summary>
-        /// RegistrationRulesCount
+        /// Violations of the registration rules
         /// </summary>
         public decimal? RegistrationRulesCount { get; set; }
 
         /// <summary>
-        /// CheckupRulesCount
+        /// Violations of the checkup rules
         /// </summary>
         public decimal? CheckupRulesCount { get; set; }
 
         /// <summary>
-        /// WithoutCertificateOrCategoryCount
+        /// Drivers without a certificate or category
         /// </summary>
         public decimal? WithoutCertificateOrCategoryCount { get; set; }
 
         /// <summary>
-        /// WithoutRegistrationDocumentCount
+        /// Machines without a registration document
         /// </summary>
         public decimal? WithoutRegistrationDocumentCount { get; set; }
 
         /// <summary>
-        /// WithoutWaybillCount
+        /// Machines without a waybill
         /// </summary>
         public decimal? WithoutWaybillCount { get; set; }
 
         /// <summary>
-        /// WithoutGrzCount
+        /// Machines without a registration plate
         /// </summary>
         public decimal? WithoutGrzCount { get; set; }
 
         /// <summary>
-        /// FalseRegistrationDataCount
+        /// Machines with false registration data
         /// </summary>
         public decimal? FalseRegistrationDataCount { get; set; }
 
         /// <summary>
-        /// WithoutOsagoCount
+        /// Machines without third-party insurance
         /// </summary>
         public decimal? WithoutOsagoCount { get; set; }
     }
