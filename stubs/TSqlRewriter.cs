@@ -6,7 +6,8 @@ using System.Text.RegularExpressions;
 namespace SqlServerStandIn
 {
     /// <summary>
-    /// Rewrites ISNULL( to IFNULL( and TOP (n) to a trailing LIMIT n before a command runs.
+    /// Rewrites ISNULL( to IFNULL( and TOP (n) to a trailing LIMIT n before a command runs, and
+    /// hands on its rows through a SqlServerDataReader.
     /// </summary>
     public class TSqlRewriter : DbCommandInterceptor
     {
@@ -30,6 +31,12 @@ namespace SqlServerStandIn
         public override void ReaderExecuting(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
         {
             Rewrite(command);
+        }
+
+        public override void ReaderExecuted(DbCommand command, DbCommandInterceptionContext<DbDataReader> interceptionContext)
+        {
+            if (interceptionContext.Result != null)
+                interceptionContext.Result = new SqlServerDataReader(interceptionContext.Result);
         }
 
         public override void ScalarExecuting(DbCommand command, DbCommandInterceptionContext<object> interceptionContext)

@@ -228,8 +228,7 @@ namespace IS.DaldeNia.DAL.Operation.Tests
         public void OperationRegisterPages()
         {
             var person = Save(new Person { PersonNumber = 9 });
-            for (var day = 1; day <= 5; day++)
-                AddOperation(new Operation(), new DateTime(2026, 6, day), 10 * day, day, day <= 4 ? person : null);
+            var operations = Enumerable.Range(1, 5).Select(day => AddOperation(new Operation(), new DateTime(2026, 6, day), 10 * day, day, day <= 4 ? person : null)).ToList();
             var dao = new OperationViewWebDAO(Uow);
 
             int count;
@@ -246,6 +245,11 @@ namespace IS.DaldeNia.DAL.Operation.Tests
             Assert.Equal(9m, sums.Paid);
             Assert.Equal(81m, sums.RestWeb);
             Assert.Equal(new[] { new DateTime(2026, 6, 2), new DateTime(2026, 6, 3) }, page.Select(x => x.OperationDate));
+
+            page = register.GetWithPaging(Inspectorate.Id, new DateTime(2026, 6, 2), new DateTime(2026, 6, 4), 0, 2, null, null, out count, new List<long> { operations[2].Id });
+            Assert.Equal(3, count);
+            Assert.Equal(new long?[] { operations[1].Id, operations[2].Id }, page.Select(x => x.Id));
+            Assert.Equal(new bool?[] { false, true }, page.Select(x => x.IsChecked));
         }
 
         [Fact]

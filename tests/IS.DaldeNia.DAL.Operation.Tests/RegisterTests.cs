@@ -27,9 +27,10 @@ namespace IS.DaldeNia.DAL.Operation.Tests
             Assert.Equal(2, dao.GetById(new[] { first.Id, second.Id }).Count);
             Assert.Null(dao.GetById(new long[0]));
             int count;
-            var page = register.GetWithPaging(Inspectorate.Id, new DateTime(2026, 7, 1), new DateTime(2026, 7, 3), 1, 1, "OperationDate", null, out count, new List<long> { second.Id });
+            var page = register.GetWithPaging(Inspectorate.Id, new DateTime(2026, 7, 1), new DateTime(2026, 7, 3), 1, 2, "OperationDate", null, out count, new List<long> { second.Id });
             Assert.Equal(3, count);
-            Assert.Equal(second.Id, page.Single().Id);
+            Assert.Equal(second.Id, page[0].Id);
+            Assert.Equal(new bool?[] { true, false }, page.Select(x => x.IsChecked));
             Assert.Empty(register.GetWithPaging(Inspectorate.Id + 1, null, null, 0, 10, null, null, out count));
             Assert.Equal(0, count);
         }

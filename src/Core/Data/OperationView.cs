@@ -8,6 +8,16 @@ namespace IS.DaldeNia.Core.Data
     public class OperationView
     {
         /// <summary>
+        /// Identifier
+        /// </summary>
+        public long? Id { get; set; }
+
+        /// <summary>
+        /// Selected in the register
+        /// </summary>
+        public bool? IsChecked { get; set; }
+
+        /// <summary>
         /// Date of the operation
         /// </summary>
         public DateTime OperationDate { get; set; }

@@ -13,6 +13,11 @@ namespace IS.DaldeNia.Core.Data.Domain.Operation.Views
         public long Id { get; set; }
 
         /// <summary>
+        /// Selected in the register
+        /// </summary>
+        public bool? IsChecked { get; set; }
+
+        /// <summary>
         /// Module of the operation type
         /// </summary>
         public string OperationTypeModuleName { get; set; }
