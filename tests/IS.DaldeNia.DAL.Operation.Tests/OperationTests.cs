@@ -195,7 +195,7 @@ namespace IS.DaldeNia.DAL.Operation.Tests
             Assert.Equal(2, dao.Get(777).Count);
             var costs = dao.GetOperationCosts(Inspectorate.Id, 777, new DateTime(2026, 2, 1), new DateTime(2026, 2, 10));
             Assert.Equal(40m, costs.Single().Paid);
-            Assert.Contains("'2026-02-10 23:59:59.999'", dao.GetQueryGetOperationCosts(null, 777, new DateTime(2026, 2, 1), new DateTime(2026, 2, 10)));
+            Assert.Contains("'2026-02-10T23:59:59.997'", dao.GetQueryGetOperationCosts(null, 777, new DateTime(2026, 2, 1), new DateTime(2026, 2, 10)));
             Assert.Equal(50m, dao.GetSumBeforePeriod(Inspectorate.Id, 777, new DateTime(2026, 2, 1)));
             Assert.Equal(0m, dao.GetSumBeforePeriod(null, 777, new DateTime(2026, 1, 10)));
             Assert.Equal(new DateTime(2026, 1, 10), dao.GetByIdOrNull(old.Id).OperationDate);

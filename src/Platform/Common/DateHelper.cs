@@ -16,11 +16,12 @@ namespace IS.DaldeNia.Platform.Common
         }
 
         /// <summary>
-        /// Last instant of the day
+        /// Last instant of the day that SQL Server's datetime holds (23:59:59.997); a later one is
+        /// rounded up to the next midnight
         /// </summary>
         public static DateTime EndOfDay(this DateTime date)
         {
-            return date.Date.AddDays(1).AddTicks(-1);
+            return date.Date.AddDays(1).AddMilliseconds(-3);
         }
 
         /// <summary>

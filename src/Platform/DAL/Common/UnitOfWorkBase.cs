@@ -13,9 +13,10 @@ namespace IS.DaldeNia.Platform.DAL.Common
     public class UnitOfWorkBase : IDisposable
     {
         /// <summary>
-        /// The one format in which dates are stored and written into SQL text.
+        /// The one format in which dates are stored and written into SQL text: ISO 8601 with a T,
+        /// which SQL Server reads the same under every language and date format.
         /// </summary>
-        public const string DateTimeFormat = "yyyy-MM-dd HH:mm:ss.fff";
+        public const string DateTimeFormat = "yyyy-MM-ddTHH:mm:ss.fff";
 
         /// <summary>
         /// Database context

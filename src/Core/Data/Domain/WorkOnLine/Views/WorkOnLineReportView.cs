@@ -23,77 +23,77 @@ namespace IS.DaldeNia.Core.Data.Domain.WorkOnLine.Views
         /// <summary>
         /// Raids
         /// </summary>
-        public decimal? RaidCount { get; set; }
+        public int? RaidCount { get; set; }
 
         /// <summary>
         /// Raids held jointly with the traffic police
         /// </summary>
-        public decimal? JointlyWithGibddCount { get; set; }
+        public int? JointlyWithGibddCount { get; set; }
 
         /// <summary>
         /// Raids held with other inspectors
         /// </summary>
-        public decimal? WithOtherInspectorCount { get; set; }
+        public int? WithOtherInspectorCount { get; set; }
 
         /// <summary>
         /// Raids with supernumerary inspectors
         /// </summary>
-        public decimal? SupernumeraryCount { get; set; }
+        public int? SupernumeraryCount { get; set; }
 
         /// <summary>
         /// Raids held jointly with the media
         /// </summary>
-        public decimal? JointlyWithSmiCount { get; set; }
+        public int? JointlyWithSmiCount { get; set; }
 
         /// <summary>
         /// Persons checked
         /// </summary>
-        public decimal? TotalPersonCount { get; set; }
+        public int? TotalPersonCount { get; set; }
 
         /// <summary>
         /// Records of work on line
         /// </summary>
-        public decimal? WorkOnLineCount { get; set; }
+        public int? WorkOnLineCount { get; set; }
 
         /// <summary>
         /// Prescriptions
         /// </summary>
-        public decimal? PrescriptionsCount { get; set; }
+        public int? PrescriptionsCount { get; set; }
 
         /// <summary>
         /// Violations
         /// </summary>
-        public decimal? ViolationCount { get; set; }
+        public int? ViolationCount { get; set; }
 
         /// <summary>
         /// Violators
         /// </summary>
-        public decimal? ViolationPersonCount { get; set; }
+        public int? ViolationPersonCount { get; set; }
 
         /// <summary>
         /// Violators who are officials
         /// </summary>
-        public decimal? ViolationDolPersonCount { get; set; }
+        public int? ViolationDolPersonCount { get; set; }
 
         /// <summary>
         /// Violators who are legal persons
         /// </summary>
-        public decimal? ViolationJurPersonCount { get; set; }
+        public int? ViolationJurPersonCount { get; set; }
 
         /// <summary>
         /// Violators who are natural persons
         /// </summary>
-        public decimal? ViolationPhpPersonCount { get; set; }
+        public int? ViolationPhpPersonCount { get; set; }
 
         /// <summary>
         /// Fines
         /// </summary>
-        public decimal? FineCount { get; set; }
+        public int? FineCount { get; set; }
 
         /// <summary>
         /// Warnings
         /// </summary>
-        public decimal? WarningCount { get; set; }
+        public int? WarningCount { get; set; }
 
         /// <summary>
         /// Sum of the fines
@@ -103,66 +103,66 @@ namespace IS.DaldeNia.Core.Data.Domain.WorkOnLine.Views
         /// <summary>
         /// Stolen machines found
         /// </summary>
-        public decimal? StealingCount { get; set; }
+        public int? StealingCount { get; set; }
 
         /// <summary>
         /// Machines registered
         /// </summary>
-        public decimal? RegisteredCount { get; set; }
+        public int? RegisteredCount { get; set; }
 
         /// <summary>
         /// Violations of traffic safety
         /// </summary>
-        public decimal? TrafficSafetyCount { get; set; }
+        public int? TrafficSafetyCount { get; set; }
 
         /// <summary>
         /// Violations of accident prevention
         /// </summary>
-        public decimal? AccidentPreventionCount { get; set; }
+        public int? AccidentPreventionCount { get; set; }
 
         /// <summary>
         /// Violations of environmental protection
         /// </summary>
-        public decimal? EnvironmentalProtectionCount { get; set; }
+        public int? EnvironmentalProtectionCount { get; set; }
 
         /// <summary>
         /// Violations of the registration rules
         /// </summary>
-        public decimal? RegistrationRulesCount { get; set; }
+        public int? RegistrationRulesCount { get; set; }
 
         /// <summary>
         /// Violations of the checkup rules
         /// </summary>
-        public decimal? CheckupRulesCount { get; set; }
+        public int? CheckupRulesCount { get; set; }
 
         /// <summary>
         /// Drivers without a certificate or category
         /// </summary>
-        public decimal? WithoutCertificateOrCategoryCount { get; set; }
+        public int? WithoutCertificateOrCategoryCount { get; set; }
 
         /// <summary>
         /// Machines without a registration document
         /// </summary>
-        public decimal? WithoutRegistrationDocumentCount { get; set; }
+        public int? WithoutRegistrationDocumentCount { get; set; }
 
         /// <summary>
         /// Machines without a waybill
         /// </summary>
-        public decimal? WithoutWaybillCount { get; set; }
+        public int? WithoutWaybillCount { get; set; }
 
         /// <summary>
         /// Machines without a registration plate
         /// </summary>
-        public decimal? WithoutGrzCount { get; set; }
+        public int? WithoutGrzCount { get; set; }
 
         /// <summary>
         /// Machines with false registration data
         /// </summary>
-        public decimal? FalseRegistrationDataCount { get; set; }
+        public int? FalseRegistrationDataCount { get; set; }
 
         /// <summary>
         /// Machines without third-party insurance
         /// </summary>
-        public decimal? WithoutOsagoCount { get; set; }
+        public int? WithoutOsagoCount { get; set; }
     }
 }
