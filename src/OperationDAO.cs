@@ -205,10 +205,11 @@ namespace IS.DaldeNia.DAL.Operation
             base.DeleteStateSpecialDocumentAndPhotocopy(id);
 
             DeleteGISGMPChargeReference(id);
-            // A stub with only the Id is attached and marked Deleted, so the row is removed
-            // without loading it first; SaveChanges also commits the cleared charge link.
-            var st = new Platform.Core.Data.Operation { Id = id };
-            DbSet.Add(st);
+            // The operation already tracked by this unit of work, else a stub with only the Id, is
+            // attached and marked Deleted, so the row is removed without loading it first;
+            // SaveChanges also commits the cleared charge link.
+            var st = DbSet.Local.FirstOrDefault(x => x.Id == id) ?? new Platform.Core.Data.Operation { Id = id };
+            DbSet.Attach(st);
             _unitOfWork._context.Entry(st).State = EntityState.Deleted;
             _unitOfWork.SaveChanges();
         }

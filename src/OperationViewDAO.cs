@@ -73,7 +73,8 @@ namespace IS.DaldeNia.DAL.Operation
         /// <summary>
         /// Operations of persons registered at the inspectorate but filed at another inspectorate.
         /// Persons are matched through PersonSet.Inspectorate_Id, and operations through
-        /// o.Inspectorate_Id.
+        /// o.Inspectorate_Id; for all inspectorates (Code 0), an operation filed at another
+        /// inspectorate than its person's.
         /// </summary>
         public virtual List<OperationView> GetOtherInspector(Inspectorate inspectorate, DateTime? startDate, DateTime? endDate)
         {
@@ -87,7 +88,7 @@ namespace IS.DaldeNia.DAL.Operation
                  $"SELECT o.* FROM {this.viewName} o " +
                  " JOIN PersonSet p ON p.Id = o.Person_Id" +
                  " WHERE p.Inspectorate_Id = ISNULL({0}, p.Inspectorate_Id) AND " +
-                 $"{(inspectorate != null ? "o.Inspectorate_Id <> ISNULL({0}, o.Inspectorate_Id) AND " : string.Empty)}" +
+                 $"{(inspectorate != null ? "o.Inspectorate_Id <> ISNULL({0}, p.Inspectorate_Id) AND " : string.Empty)}" +
                  "o.OperationDate BETWEEN ISNULL({1}, o.OperationDate) AND ISNULL({2}, o.OperationDate) ORDER BY o.OperationDate",
                  (inspectorate != null && inspectorate.Code != 0) ? inspectorate.Id : (long?)null, startDate, endDate).ToList();
         }

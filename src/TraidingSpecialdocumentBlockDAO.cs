@@ -17,14 +17,14 @@ namespace IS.DaldeNia.DAL.Operation
         }
 
         /// <summary>
-        /// Finds a block of the same series and subtype whose range overlaps the given one, and
-        /// returns its waybill unless that block is the one being edited.
+        /// Finds a block of the same series and subtype, other than the one being edited, whose
+        /// range overlaps the given one, and returns its waybill.
         /// </summary>
         public TradingOrganizationIssueWaybill GetOtherIssueReceiptInvoiceWaybill(string serie, int startNumber, int endNumber, long typeId, long blockId)
         {
             // The three cases cover the start inside, the end inside, or the given range enclosing
             // an existing block.
-            var block = DbSetView.FirstOrDefault(x => x.Serie == serie && ((x.StartNumber <= startNumber && x.EndNumber >= startNumber) || (x.StartNumber <= endNumber && x.EndNumber >= endNumber) || (x.StartNumber >= startNumber && x.EndNumber <= endNumber)) && x.Subtype.Id == typeId);
+            var block = DbSetView.FirstOrDefault(x => x.Serie == serie && ((x.StartNumber <= startNumber && x.EndNumber >= startNumber) || (x.StartNumber <= endNumber && x.EndNumber >= endNumber) || (x.StartNumber >= startNumber && x.EndNumber <= endNumber)) && x.Subtype.Id == typeId && x.Id != blockId);
             if (block != null)
                 if (blockId != block.Id)
                 {

@@ -37,7 +37,8 @@ namespace IS.DaldeNia.DAL.Operation
         {
             // Uses its own unit of work rather than the injected one; the view is read whole and
             // sorted newest first in memory.
-            return new IS.DaldeNia.DAL.Common.UnitOfWork(false).ExecuteQuery<USMTCarDeregistrationOperationView>("select * from " + viewName).OrderByDescending(x => x.CreatedOn).ToList();
+            using (var uow = new IS.DaldeNia.DAL.Common.UnitOfWork(false))
+                return uow.ExecuteQuery<USMTCarDeregistrationOperationView>("select * from " + viewName).OrderByDescending(x => x.CreatedOn).ToList();
         }
 
         /// <summary>
@@ -51,7 +52,8 @@ namespace IS.DaldeNia.DAL.Operation
 
             // Both bounds are parameters and BETWEEN includes them both; sorting happens after
             // loading.
-            return new IS.DaldeNia.DAL.Common.UnitOfWork(false).ExecuteQuery<USMTCarDeregistrationOperationView>("select * from " + viewName + " WHERE  (CreatedOn between {0} and {1})", sd, ed).OrderByDescending(x => x.CreatedOn).ToList();
+            using (var uow = new IS.DaldeNia.DAL.Common.UnitOfWork(false))
+                return uow.ExecuteQuery<USMTCarDeregistrationOperationView>("select * from " + viewName + " WHERE  (CreatedOn between {0} and {1})", sd, ed).OrderByDescending(x => x.CreatedOn).ToList();
         }
     }
 }

@@ -16,7 +16,8 @@ namespace IS.DaldeNia.DAL.Operation
         {
             System.Nullable<System.DateTime> startOfDay = DateHelper.StartOfDay(startDate);
             System.Nullable<System.DateTime> endOfDay = DateHelper.EndOfDay(endDate);
-            return new IS.DaldeNia.DAL.Common.UnitOfWork(false).ExecuteQuery<IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView>("select * from vwUSMTInformationMessage WHERE Inspectorate_Id = ISNULL({0}, Inspectorate_Id) and (CreatedOn between {1} and {2})", inspectorate_id, startOfDay, endOfDay).OrderBy((IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView x) => x.IsSent).ThenByDescending((IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView x) => x.CreatedOn).ToList<IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView>();
+            using (var uow = new IS.DaldeNia.DAL.Common.UnitOfWork(false))
+                return uow.ExecuteQuery<IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView>("select * from vwUSMTInformationMessage WHERE Inspectorate_Id = ISNULL({0}, Inspectorate_Id) and (CreatedOn between {1} and {2})", inspectorate_id, startOfDay, endOfDay).OrderBy((IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView x) => x.IsSent).ThenByDescending((IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView x) => x.CreatedOn).ToList<IS.DaldeNia.Platform.Core.Data.USMTInformationMessageView>();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace IS.DaldeNia.DAL.Operation
 
         public List<USMTInformationMessageView> GetAll(long? inspectorate_id)
         {
-            var uow = new UnitOfWork(false);
+            using var uow = new UnitOfWork(false);
             var sql = "select * from vwUSMTInformationMessage WHERE Inspectorate_Id = ISNULL({0}, Inspectorate_Id)";
 
             return uow.ExecuteQuery<USMTInformationMessageView>(sql, inspectorate_id)

@@ -130,6 +130,7 @@ namespace IS.DaldeNia.DAL.Operation.Tests
         [Fact]
         public void DeleteOperation()
         {
+            var read = AddOperation(new Operation(), DateTime.Today);
             var operation = AddOperation(new Operation(), DateTime.Today);
             operation.OperationSpecialDocument.Add(new OperationSpecialDocument());
             var charge = Save(new GISGMPCharge { Operation_Id = operation.Id });
@@ -144,6 +145,16 @@ namespace IS.DaldeNia.DAL.Operation.Tests
                 Assert.Null(uow.DbSet<GISGMPCharge>().Find(charge.Id).Operation_Id);
                 Assert.Equal(0, uow.ExecuteQuery<int>("SELECT COUNT(*) FROM PhotocopySet").Single());
             }
+
+            // An operation read first in the same unit of work is deleted too
+            using (var uow = new UnitOfWork(false))
+            {
+                var dao = new OperationDAO(uow);
+                dao.GetById(read.Id);
+                dao.Delete(read.Id);
+            }
+            using (var uow = new UnitOfWork(false))
+                Assert.Null(uow.DbSet<Operation>().Find(read.Id));
         }
 
         [Fact]
@@ -221,7 +232,8 @@ namespace IS.DaldeNia.DAL.Operation.Tests
             Assert.Equal("Fine", dao.GetForGISGMP(null, null, null, true).Single().OperationTypeName);
             Assert.Single(dao.GetOtherInspector(otherInspectorate, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31)));
             Assert.Empty(dao.GetOtherInspector(Inspectorate, null, null));
-            Assert.Equal(4, LogCount());
+            Assert.Single(dao.GetOtherInspector(new Inspectorate { Code = 0 }, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31)));
+            Assert.Equal(5, LogCount());
         }
 
         [Fact]

@@ -112,6 +112,12 @@ namespace IS.DaldeNia.DAL.Operation.Tests
             Assert.Null(dao.GetOtherIssueReceiptInvoiceWaybill("AB", 1, 10, subtype.Id, 0));
             Assert.Null(dao.GetOtherIssueReceiptInvoiceWaybill("AA", 1, 10, subtype.Id + 1, 0));
             Assert.Null(dao.GetOtherIssueReceiptInvoiceWaybill("AA", 1, 10, subtype.Id, block.Id));
+
+            // The edited block overlaps too, but another waybill's block is the conflict
+            var other = AddOperation(new TradingOrganizationIssueWaybill(), DateTime.Today);
+            other.TradingSpecialDocumentBlock.Add(Block("AA", 10, 15));
+            Uow.SaveChanges();
+            Assert.Equal(other.Id, dao.GetOtherIssueReceiptInvoiceWaybill("AA", 1, 12, subtype.Id, block.Id).Id);
         }
     }
 }
