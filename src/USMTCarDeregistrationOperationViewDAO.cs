@@ -37,7 +37,7 @@ namespace IS.DaldeNia.DAL.Operation
         {
             // Uses its own unit of work rather than the injected one; the view is read whole and
             // sorted newest first in memory.
-            using (var uow = new IS.DaldeNia.DAL.Common.UnitOfWork(false))
+            using (var uow = new UnitOfWork(false))
                 return uow.ExecuteQuery<USMTCarDeregistrationOperationView>("select * from " + viewName).OrderByDescending(x => x.CreatedOn).ToList();
         }
 
@@ -52,7 +52,7 @@ namespace IS.DaldeNia.DAL.Operation
 
             // Both bounds are parameters and BETWEEN includes them both; sorting happens after
             // loading.
-            using (var uow = new IS.DaldeNia.DAL.Common.UnitOfWork(false))
+            using (var uow = new UnitOfWork(false))
                 return uow.ExecuteQuery<USMTCarDeregistrationOperationView>("select * from " + viewName + " WHERE  (CreatedOn between {0} and {1})", sd, ed).OrderByDescending(x => x.CreatedOn).ToList();
         }
     }

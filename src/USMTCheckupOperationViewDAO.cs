@@ -1,14 +1,17 @@
 using IS.DaldeNia.Platform.Core.Data;
 using IS.DaldeNia.Platform.Core.Data.Consts;
+using IS.DaldeNia.Platform.DAL.Common;
 using IS.DaldeNia.Platform.Common;
 
+using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace IS.DaldeNia.DAL.Operation
 {
-    public class USMTCheckupOperationViewDAO : IS.DaldeNia.Platform.DAL.Common.AbstractRegisterDAO<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView>
+    public class USMTCheckupOperationViewDAO : AbstractRegisterDAO<USMTCheckupOperationView>
     {
-        public USMTCheckupOperationViewDAO(IS.DaldeNia.Platform.DAL.Common.UnitOfWorkBase context): base(context)
+        public USMTCheckupOperationViewDAO(UnitOfWorkBase context) : base(context)
         {
         }
         protected override string orderBy
@@ -22,7 +25,7 @@ namespace IS.DaldeNia.DAL.Operation
         {
             get
             {
-                return IS.DaldeNia.Platform.Core.Data.Consts.LogReportConsts.RegisterUSMTCheckupOperation;
+                return LogReportConsts.RegisterUSMTCheckupOperation;
             }
         }
         protected override string viewName
@@ -32,15 +35,15 @@ namespace IS.DaldeNia.DAL.Operation
                 return "vwUSMTCheckupOperation";
             }
         }
-        public override System.Collections.Generic.List<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView> GetAll()
+        public override List<USMTCheckupOperationView> GetAll()
         {
-            return this._unitOfWork.ExecuteQuery<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView>("select * from " + viewName).OrderByDescending<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView, System.Nullable<System.DateTime>>((IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView x) => x.CreatedOn).ToList<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView>();
+            return _unitOfWork.ExecuteQuery<USMTCheckupOperationView>("select * from " + viewName).OrderByDescending(x => x.CreatedOn).ToList();
         }
-        public System.Collections.Generic.List<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView> GetByDate(System.Nullable<long> inspectorate_id, System.Nullable<System.DateTime> startDate, System.Nullable<System.DateTime> endDate)
+        public List<USMTCheckupOperationView> GetByDate(long? inspectorate_id, DateTime? startDate, DateTime? endDate)
         {
-            System.Nullable<System.DateTime> startOfDay = DateHelper.StartOfDay(startDate);
-            System.Nullable<System.DateTime> endOfDay = DateHelper.EndOfDay(endDate);
-            return this._unitOfWork.ExecuteQuery<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView>("select * from " + viewName + " WHERE  (CreatedOn between {0} and {1}) AND ({2} IS NULL OR Inspectorate_Id = {2}) ", startOfDay, endOfDay, inspectorate_id).OrderByDescending<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView, System.Nullable<System.DateTime>>((IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView x) => x.CreatedOn).ToList<IS.DaldeNia.Platform.Core.Data.USMTCheckupOperationView>();
+            DateTime? startOfDay = DateHelper.StartOfDay(startDate);
+            DateTime? endOfDay = DateHelper.EndOfDay(endDate);
+            return _unitOfWork.ExecuteQuery<USMTCheckupOperationView>("select * from " + viewName + " WHERE  (CreatedOn between {0} and {1}) AND ({2} IS NULL OR Inspectorate_Id = {2}) ", startOfDay, endOfDay, inspectorate_id).OrderByDescending(x => x.CreatedOn).ToList();
         }
     }
 }
