@@ -95,7 +95,7 @@ namespace IS.DaldeNia.DAL.Operation
                 }
                 else if (specialDocumentType_Id == PlatformSpecialDocumentTypeConsts.MortgageGroup)
                 {
-                    if (operationType_Id == 34L)
+                    if (operationType_Id == PlatformOperationTypeConsts.MortgageOperation)
                     {
                         actionTypeId = PlatformActionTypeConsts.MortgageGroupOperation;
                     }
