@@ -93,8 +93,8 @@ namespace IS.DaldeNia.DAL.Operation
 
         public List<NotificationView> GetRegisterNotification(DateTime startDate, DateTime endDate)
         {
-            var date_Start = (DateTime?) startDate.StartOfDay();
-            var date_End = (DateTime?) endDate.EndOfDay();
+            var date_Start = startDate.StartOfDay();
+            var date_End = endDate.EndOfDay();
 
             var notifications = _unitOfWork.ExecuteQuery<NotificationView>("select * from " + viewName + " where ((Inspector_Id ={0} and Inspectorate_Id = {1})  or (InspectorSent_Id ={0} and NotificationParent_Id IS NULL)) and CreationDate between {2} and {3}", Current.Inspector.Id, Current.Inspectorate_Id, date_Start, date_End)
                 .OrderBy(x => x.IsRead)
