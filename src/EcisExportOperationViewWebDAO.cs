@@ -75,14 +75,14 @@ namespace IS.DaldeNia.DAL.Operation
         {
             dateFrom = DateHelper.StartOfDay(dateFrom);
             dateTo = DateHelper.EndOfDay(dateTo);
-            var tmpColumn = string.Empty;
+            var conditions = string.Empty;
             if (!showAllOperation)
             {
-                tmpColumn = " AND Price<> 0 and((Price - Paid <= 0) OR OperationType_Id in (35, 91, 92))";
+                conditions = " AND Price<> 0 and((Price - Paid <= 0) OR OperationType_Id in (35, 91, 92))";
             }
             if (!string.IsNullOrWhiteSpace(search))
             {
-                tmpColumn += search;
+                conditions += search;
             }
 
             var sbQuery = "SELECT Id, OperationTypeModuleName, OperationTypeName, OperationDate" +
@@ -108,7 +108,7 @@ namespace IS.DaldeNia.DAL.Operation
             {
                 sbQuery = "SELECT * FROM(SELECT CAST(0 AS BIT) AS IsChecked , * FROM(" + sbQuery + ") t) t WHERE 1 = 1 ";
             }
-            sbQuery += tmpColumn;
+            sbQuery += conditions;
 
             return _unitOfWork.BuildQueryString(sbQuery, Inspectorate_Id, dateTo, dateFrom);
         }
