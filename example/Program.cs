@@ -36,7 +36,7 @@ unitOfWork.DbSet<Notification>().Add(new Notification { Inspector_Id = inspector
 new WorkOnLineDAO(unitOfWork).Add(new WorkOnLine { Number = 5400700000041, OperationDate = DateTime.Today, Inspector = inspector });
 unitOfWork.SaveChanges();
 
-// What the jobs give back.
+// What the DAOs give back.
 var read = new OperationDAO(new UnitOfWork(false)).GetById(1);
 Console.WriteLine($"Operation 1 of {read.OperationDate:dd.MM.yyyy}: {read.PaidAction.Count} payment(s), charged {read.PaidAction.Sum(x => x.Price):0.00}");
 
